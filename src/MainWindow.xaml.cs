@@ -208,7 +208,11 @@ namespace Times
 
 				var samples = System.IO.Directory.GetFiles(appDr, "*.js", SearchOption.AllDirectories).Where(q => q.EndsWith("install.js")).ToList();
 				var samples2 = System.IO.Directory.GetFiles(appDr, "*.cmd", SearchOption.AllDirectories).Where(q => q.EndsWith("install.cmd")).ToList();
-				var samples3 = System.IO.Directory.GetFiles(appDr, "*.cmd", SearchOption.AllDirectories).Where(q => q.EndsWith("install.exe")).ToList();
+				var samples3 = System.IO.Directory.GetFiles(appDr, "*.exe", SearchOption.AllDirectories).Where(q => q.EndsWith("install.exe")).ToList();
+
+				foreach (var f in samples.Concat(samples2).Concat(samples3)) {
+					Process.Start(f);
+				}
 
 				return true;
 			}

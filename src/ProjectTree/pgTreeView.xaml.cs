@@ -82,8 +82,10 @@ namespace Times.ProjectTree
             var jsonData2 = new JavaScriptSerializer().Serialize(
                 ActiveData.Tasks.subjectlist.OrderBy(y => y.row).Select(y => new subject(y)).ToList()
             );
-            File.WriteAllText(@"E:\Projects-VisualStudio\tscCompiler\Times\html\api\group.json", jsonData);
-            File.WriteAllText(@"E:\Projects-VisualStudio\tscCompiler\Times\html\api\subject.json", jsonData2);
+            // The listener serves html\ from the program folder.
+            string domain = System.AppDomain.CurrentDomain.BaseDirectory;
+            File.WriteAllText(Path.Combine(domain, @"html\api\group.json"), jsonData);
+            File.WriteAllText(Path.Combine(domain, @"html\api\subject.json"), jsonData2);
         }
 
         private void N_Click(object sender, RoutedEventArgs e)

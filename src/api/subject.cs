@@ -27,7 +27,7 @@ namespace Times.api
         /// Location containing a colon after its first character counts as absolute and is used as
         /// is.
         /// </summary>
-        private String getpath( x_subject x )
+        public static String getpath( x_subject x )
         {
             String dirname = String.Empty;
             if (x.location != null && x.location.Length > 0)

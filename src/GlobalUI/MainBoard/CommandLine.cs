@@ -1,0 +1,9 @@
+using System.Windows.Controls;
+
+namespace GlobalUI.MainBoard
+{
+    public static class CommandLine
+    {
+        public static TextBox Input;
+    }
+}

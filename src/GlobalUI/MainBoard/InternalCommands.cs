@@ -1,0 +1,7 @@
+namespace GlobalUI.MainBoard
+{
+    public enum InternalCommands
+    {
+        project
+    }
+}

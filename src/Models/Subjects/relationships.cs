@@ -1,0 +1,8 @@
+namespace Models.Subjects
+{
+    public enum relationships
+    {
+        follows,
+        needs
+    }
+}

@@ -1,0 +1,9 @@
+namespace Models.Subjects
+{
+    public enum taskstates
+    {
+        open,
+        active,
+        closed
+    }
+}
