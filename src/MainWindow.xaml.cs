@@ -205,6 +205,10 @@ namespace Times
 				string domain = AppDomain.CurrentDomain.BaseDirectory;
 				string appName = text.Substring("install ".Length);
 				string appDr = Path.Combine(domain, @"External-Call\apps", appName);
+				// An app without a folder is not consumed, so its text stays for editing.
+				if(!Directory.Exists(appDr)) {
+					return false;
+				}
 
 				var samples = System.IO.Directory.GetFiles(appDr, "*.js", SearchOption.AllDirectories).Where(q => q.EndsWith("install.js")).ToList();
 				var samples2 = System.IO.Directory.GetFiles(appDr, "*.cmd", SearchOption.AllDirectories).Where(q => q.EndsWith("install.cmd")).ToList();

@@ -23,6 +23,8 @@ namespace Times.ProjectTree
 
         private void PgTreeView_Loaded(object sender, RoutedEventArgs e)
         {
+            // Clearing first keeps repeated Loaded events, such as after GoBack, from duplicating groups.
+            elc.Children.Clear();
             int leftmover = 0;
             // Groups are laid out left to right in row order, 330 pixels apart, giving each
             // 320-wide element a 10-pixel gap.
@@ -46,9 +48,6 @@ namespace Times.ProjectTree
         private void StartWeb()
         {
             mainwebNavigate();
-            // The browser is opened before the listener starts, so the first request may arrive
-            // before setup finishes.
-            System.Diagnostics.Process.Start("http://localhost:1750/");
             var hl = new ProtocolListener.HtmlListener();
             hl.OnSelectItem += (arg1,arg2) => { 
                 // select subject
@@ -72,6 +71,8 @@ namespace Times.ProjectTree
             };
             hl.setup(new string[] { "http://localhost:1750/" });
             hl.starting();
+            // starting() is listening when it returns, so the browser's first request is answered.
+            System.Diagnostics.Process.Start("http://localhost:1750/");
         }
 
         private void mainwebNavigate()

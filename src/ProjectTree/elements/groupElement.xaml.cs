@@ -58,6 +58,8 @@ namespace Times.ProjectTree.elements
 			{
 				this.txtFolderIcon.Visibility = Visibility.Hidden;
 			}
+			// Clearing first keeps repeated Loaded events from duplicating subjects.
+			container.Children.Clear();
 			foreach(var s in Subjects) 
             {
                 var se = new subjectElement(s);
