@@ -57,7 +57,7 @@ namespace Times
 			GlobalUI.MainBoard.CommandLine.Input = txtCommands;
 		}
 
-		private void CommandNavigation(GlobalUI.MainBoard.InternalCommands cmd, string arg2)
+		private void CommandNavigation(GlobalUI.MainBoard.InternalCommands cmd, string path)
 		{
 			switch(cmd)
 			{
@@ -65,8 +65,8 @@ namespace Times
 					// Recording the chosen path in the "project" recent list comes before applying
 					// it, so "select project <name>" can find it later.
 					var recent = new FolderBrowser.appData.RecentSelections("project");
-					recent.update(arg2);
-					showtheme(arg2);
+					recent.update(path);
+					showtheme(path);
 					break;
 			}
 		}
@@ -82,9 +82,9 @@ namespace Times
 				NavigateTo(new Management.phase01.Intro() { ImmadiateAction = "TASK" });
 			}
 		}
-		private void NavigateTo(System.Windows.Controls.Page arg1)
+		private void NavigateTo(System.Windows.Controls.Page page)
 		{
-			MainFrame.Navigate(arg1);
+			MainFrame.Navigate(page);
 		}
 
 		private void MainWindow_Loaded(object sender, RoutedEventArgs e)

@@ -39,7 +39,7 @@ namespace Times.ProjectTree
             // The "+" button sits right after the last group, or at 0 when there are no groups.
             var nb = new Button() { Content = "+" };
             Canvas.SetLeft(nb, leftmover);
-            nb.Click += N_Click;
+            nb.Click += NewGroup_Click;
             elc.Children.Add(nb);
 
             CheckPMDisplay();
@@ -49,15 +49,15 @@ namespace Times.ProjectTree
         {
             mainwebNavigate();
             var hl = new ProtocolListener.HtmlListener();
-            hl.OnSelectItem += (arg1,arg2) => { 
+            hl.OnSelectItem += (groupId,subjectId) => { 
                 // select subject
 
                 GlobalUI.MainBoard.MainWindow.Hide?.Invoke();
 
                 // Both ids arrive as strings; a non-numeric or unknown id throws from int.Parse or
                 // First.
-                Global.Data.User.Selections.Group = ActiveData.Tasks.grouplist.Where(p=>p.id==int.Parse(arg1)).First(); 
-                Global.Data.User.Selections.Subject = ActiveData.Tasks.subjectlist.Where(p=>p.id==int.Parse(arg2)).First();
+                Global.Data.User.Selections.Group = ActiveData.Tasks.grouplist.Where(p=>p.id==int.Parse(groupId)).First(); 
+                Global.Data.User.Selections.Subject = ActiveData.Tasks.subjectlist.Where(p=>p.id==int.Parse(subjectId)).First();
 
                 var box = new ActionBoard.SubjectBox.SupjectPage();
                 var page = new ActionBoard.ContentBoard.ContentPage();
@@ -89,7 +89,7 @@ namespace Times.ProjectTree
             File.WriteAllText(Path.Combine(domain, @"html\api\subject.json"), jsonData2);
         }
 
-        private void N_Click(object sender, RoutedEventArgs e)
+        private void NewGroup_Click(object sender, RoutedEventArgs e)
         {
             // An id of -1 marks a group not yet saved; its row goes after the current maximum, or
             // 1 in an empty list.
