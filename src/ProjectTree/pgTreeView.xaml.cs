@@ -59,7 +59,6 @@ namespace Times.ProjectTree
                 Global.Data.User.Selections.Group = ActiveData.Tasks.grouplist.Where(p=>p.id==int.Parse(groupId)).First(); 
                 Global.Data.User.Selections.Subject = ActiveData.Tasks.subjectlist.Where(p=>p.id==int.Parse(subjectId)).First();
 
-                var box = new ActionBoard.SubjectBox.SupjectPage();
                 var page = new ActionBoard.ContentBoard.ContentPage();
                 NavigationService.Navigate(page);
                 GlobalUI.Data.Subjects.OnChange();

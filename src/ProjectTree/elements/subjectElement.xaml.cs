@@ -31,7 +31,6 @@ namespace Times.ProjectTree.elements
             User.Selections.Group = ActiveData.Tasks.grouplist.Where(p=>p.id==item.group).First();
             User.Selections.Subject = item;
 
-            var box = new SupjectPage();
             var page = new ContentPage();
             var nava = NavigationService.GetNavigationService(this);
             nava.Navigate(page);
