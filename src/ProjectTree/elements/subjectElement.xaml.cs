@@ -8,7 +8,6 @@ using Global.Data;
 using ActionBoard;
 using Models.Subjects;
 
-using ActionBoard.SubjectBox;
 using ActionBoard.ContentBoard;
 
 namespace Times.ProjectTree.elements
